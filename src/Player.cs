@@ -48,10 +48,10 @@ public class Player : MonoBehaviour {
 
 				// Normalizing gives a unit direction, so speed alone sets the pace at 4 units per
 				// second whatever the swipe length.
-				Vector2 distance = new Vector2 (difX, difY).normalized;
+				Vector2 swipeDirection = new Vector2 (difX, difY).normalized;
 
 				// calc the velocity x and z:
-				direction = new Vector3 (distance.x, 0, distance.y);
+				direction = new Vector3 (swipeDirection.x, 0, swipeDirection.y);
 			} else if (Input.GetMouseButtonUp (0)) {
 				// Releasing stops the piece; it keeps moving only while a finger is held.
 				previousPos = Vector3.zero;
